@@ -1,0 +1,9 @@
+namespace Mars.inPhoto.Core
+{
+	public enum ApplicationMode
+	{
+		Standalone,
+		TWAIN,
+		Terminating
+	}
+}

@@ -1,0 +1,7 @@
+namespace Mars.inPhoto.Core
+{
+	public interface IBootstrapper
+	{
+		void Run();
+	}
+}

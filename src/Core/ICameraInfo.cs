@@ -1,0 +1,8 @@
+namespace Mars.inPhoto.Core
+{
+	public interface ICameraInfo
+	{
+		string Name { get; }
+		string ID { get; }
+	}
+}

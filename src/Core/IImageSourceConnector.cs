@@ -1,0 +1,8 @@
+namespace Mars.inPhoto.Core
+{
+	public interface IImageSourceConnector
+	{
+		void Connect();
+		void Reconnect();
+	}
+}

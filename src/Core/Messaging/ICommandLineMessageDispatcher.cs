@@ -1,0 +1,7 @@
+namespace Mars.inPhoto.Core.Messaging
+{
+	internal interface ICommandLineMessageDispatcher
+	{
+		void Dispatch(CommandLineMessage message);
+	}
+}

@@ -1,0 +1,7 @@
+namespace Mars.inPhoto.Core.Overlay.Annotations
+{
+	public interface IEditable
+	{
+		void Edit();
+	}
+}

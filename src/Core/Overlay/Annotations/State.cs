@@ -1,0 +1,9 @@
+namespace Mars.inPhoto.Core.Overlay.Annotations
+{
+	public enum State
+	{
+		Creating,
+		Frozen,
+		Selected
+	}
+}

@@ -1,0 +1,9 @@
+namespace Mars.inPhoto.Core.Overlay.Rulers
+{
+	public enum MeasureType
+	{
+		FullWidth,
+		FullHeight,
+		VectorLength
+	}
+}

@@ -1,0 +1,9 @@
+namespace Mars.inPhoto.Core.Processing
+{
+	public enum CaptureResult
+	{
+		Success,
+		Fail,
+		CloseApp
+	}
+}

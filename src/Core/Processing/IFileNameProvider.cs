@@ -1,0 +1,7 @@
+namespace Mars.inPhoto.Core.Processing
+{
+	public interface IFileNameProvider
+	{
+		bool GetFileName(out string fullFileName);
+	}
+}

@@ -1,0 +1,7 @@
+namespace Mars.inPhoto.Core.Processing
+{
+	public interface IImageFormatConverter
+	{		
+		string Convert(string fileName);
+	}
+}

@@ -1,0 +1,6 @@
+using System.Drawing;
+
+namespace Mars.inPhoto.Core.Processing
+{
+	public delegate void WorkerResultHandler(Bitmap frame);
+}

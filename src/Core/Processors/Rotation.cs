@@ -1,0 +1,11 @@
+namespace Mars.inPhoto.Core.Processors
+{
+	public enum Rotation
+	{
+		None,
+		Rotate90,
+		Rotate180,
+		Rotate270,
+        Max = Rotate270
+	}
+}

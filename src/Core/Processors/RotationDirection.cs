@@ -1,0 +1,9 @@
+namespace Mars.inPhoto.Core.Processors
+{
+	internal enum RotationDirection
+	{
+		None,
+		Left,
+		Right
+	}
+}

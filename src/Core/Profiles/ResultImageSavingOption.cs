@@ -1,0 +1,9 @@
+namespace Mars.inPhoto.Core.Profiles
+{
+	public enum ResultImageSavingOption
+	{
+        OriginalImageOnly,
+        ImageWithAnnotationsOnly,
+        SaveBoth
+	}
+}

@@ -1,0 +1,8 @@
+namespace Mars.inPhoto.Core.Services
+{
+	[ServiceMeta(Shared = true)]
+	public interface IStatusService : IService
+	{		
+		void Update(string status);
+	}
+}

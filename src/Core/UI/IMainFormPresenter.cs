@@ -1,0 +1,7 @@
+namespace Mars.inPhoto.Core.UI
+{
+	public interface IMainFormPresenter
+	{		
+		void SetMainForm(IMainForm form);
+	}
+}
