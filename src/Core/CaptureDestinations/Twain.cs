@@ -7,6 +7,8 @@ using Mars.Common;
 using Mars.Common.Tools;
 using Mars.inPhoto.Core.Messaging.Twain;
 using Mars.inPhoto.Core.Processing;
+using Mars.inPhoto.Core.Profiles;
+using ImageFormatConverter = Mars.inPhoto.Core.Processing.ImageFormatConverter;
 
 namespace Mars.inPhoto.Core.CaptureDestinations
 {

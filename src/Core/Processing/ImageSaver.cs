@@ -102,6 +102,7 @@ namespace Mars.inPhoto.Core.Processing
             catch (ArgumentOutOfRangeException)
             {
                 messaging.Error(Resources.ImageSizeLimitTooLow);
+                return Maybe<string>.Nothing;
             }
 
             var formatConverter = new ImageFormatConverter(destinationFormatInfo);

@@ -1,0 +1,6 @@
+namespace Mars.Common.Controls
+{
+	public class HotKey
+	{
+	}
+}

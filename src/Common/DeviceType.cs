@@ -1,0 +1,8 @@
+namespace Mars.Common
+{
+	public enum DeviceType
+	{
+		Camera,
+		Webcam
+	}
+}

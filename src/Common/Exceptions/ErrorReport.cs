@@ -1,0 +1,6 @@
+namespace Mars.Common.Exceptions
+{
+	public class ErrorReport
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Mars.Common.FormState
+{
+	public interface ISaveableForm
+	{
+	}
+}

@@ -1,0 +1,8 @@
+namespace Mars.Common.Messaging
+{
+	public interface IMessageListener
+	{
+		void Start();
+		void Stop();
+	}
+}

@@ -1,0 +1,8 @@
+namespace Mars.Common.Profiles
+{
+	public interface IProfileInfo
+	{
+		string Name { get; }
+		SettingsType[] Types { get; }
+	}
+}

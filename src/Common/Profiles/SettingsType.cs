@@ -1,0 +1,8 @@
+namespace Mars.Common.Profiles
+{
+	public enum SettingsType
+	{
+		Application,
+		Measurements
+	}
+}

@@ -1,0 +1,10 @@
+namespace Mars.Common.Updates
+{
+	public enum UpdatePeriod
+	{
+		Never,
+		Daily,
+		Weekly,
+		Monthly
+	}
+}

@@ -1,0 +1,6 @@
+namespace Mars.inPhoto.Core
+{
+	public interface IService
+	{
+	}
+}

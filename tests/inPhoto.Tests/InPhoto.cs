@@ -1,0 +1,134 @@
+using System;
+using System.Configuration;
+using System.Diagnostics;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using Mars.Common;
+using Mars.Common.Profiles;
+using Mars.inPhoto.Core;
+using Mars.inPhoto.Core.Messaging;
+using Mars.inPhoto.Core.Profiles;
+using Mars.inPhoto.Core.Properties;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Mars.inPhoto.Tests
+{
+	/// <summary>
+	/// inPhoto in an application domain of its own, started through Program.Main as a user starts it,
+	/// with its settings reset, the images in a new folder and the camera showing a picture of one colour.
+	/// </summary>
+	internal sealed class InPhoto : IDisposable
+	{
+		private static readonly string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "inPhoto.exe");
+		private readonly AppDomain domain;
+
+		public InPhoto(Color picture, int width = 320, int height = 240)
+		{
+			domain = AppDomain.CreateDomain("inPhoto", null,
+				new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = exe + ".config" });
+			Remote = (Remote)domain.CreateInstanceAndUnwrap(typeof(Remote).Assembly.FullName, typeof(Remote).FullName);
+			Folder = Path.Combine(Path.GetTempPath(), "inPhoto.Tests", Guid.NewGuid().ToString());
+			using (var bitmap = new Bitmap(width, height))
+			{
+				using (var g = Graphics.FromImage(bitmap))
+					g.Clear(picture);
+				Directory.CreateDirectory(Folder);
+				bitmap.Save(Path.Combine(Folder, "camera.png"), ImageFormat.Png);
+			}
+			Environment.SetEnvironmentVariable("INPHOTO_CAMERA_IMAGE", Path.Combine(Folder, "camera.png"));
+			Remote.Reset(Images);
+		}
+
+		public Remote Remote { get; }
+		public string Folder { get; }
+
+		public string Images
+		{
+			get { return Path.Combine(Folder, "images"); }
+		}
+
+		public string Run(params string[] args)
+		{
+			Remote.CaptureConsole();
+			domain.ExecuteAssemblyByName("inPhoto", args);
+			return Remote.Output;
+		}
+
+		public void Dispose()
+		{
+			AppDomain.Unload(domain);
+			Directory.Delete(Folder, true);
+		}
+
+		public static string RunProcess(out int exitCode, params string[] args)
+		{
+			var start = new ProcessStartInfo("mono", "\"" + exe + "\" " + string.Join(" ", args))
+			{
+				UseShellExecute = false,
+				RedirectStandardOutput = true
+			};
+			start.EnvironmentVariables.Remove("INPHOTO_CAMERA_IMAGE");
+			using (var process = Process.Start(start))
+			{
+				string output = process.StandardOutput.ReadToEnd();
+				process.WaitForExit();
+				exitCode = process.ExitCode;
+				return output;
+			}
+		}
+	}
+
+	/// <summary>What a test does inside inPhoto's application domain.</summary>
+	public class Remote : MarshalByRefObject
+	{
+		private StringWriter output = new StringWriter();
+		private InphotoMessenger messenger;
+
+		public string Output
+		{
+			get { return output.ToString(); }
+		}
+
+		public void CaptureConsole()
+		{
+			output = new StringWriter();
+			Console.SetOut(output);
+		}
+
+		public void Reset(string images)
+		{
+			foreach (SettingsProperty property in Settings.Default.Properties)
+				Settings.Default[property.Name] = Settings.Default.DefaultOf(property.Name);
+			Set("ImageFolder", images);
+		}
+
+		public void Set(string name, object value)
+		{
+			Settings.Default[name] = value;
+			Settings.Default.Save();
+		}
+
+		public object Get(string name)
+		{
+			return Settings.Default[name];
+		}
+
+		public void CreateProfile(string name)
+		{
+			new ApplicationInformation().Initialize();
+			new ProfilesService().Create(name, new[] { SettingsType.Application });
+		}
+
+		/// <summary>Listens as a running inPhoto CLI does, or stops listening.</summary>
+		public void Listen(bool listen)
+		{
+			if (listen)
+				(messenger = new InphotoMessenger(new InphotoApplication { IsCli = true })).Start();
+			else
+				messenger.Stop();
+		}
+	}
+}
