@@ -4,6 +4,8 @@ using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
 using Mars.Common;
 using Mars.Common.Profiles;
 using Mars.inPhoto.Core;
@@ -96,6 +98,20 @@ namespace Mars.inPhoto.Tests
 		{
 			output = new StringWriter();
 			Console.SetOut(output);
+		}
+
+		/// <summary>What the program reads from its console, when it asks.</summary>
+		public void Input(string text)
+		{
+			Console.SetIn(new StringReader(text));
+		}
+
+		/// <summary>Mono serves a clipboard image to other X clients but can't read one back: this reads what its X11 driver serves.</summary>
+		public Image ClipboardImage()
+		{
+			const BindingFlags hidden = BindingFlags.NonPublic | BindingFlags.Static | BindingFlags.Instance;
+			var clipboard = typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUIX11").GetField("Clipboard", hidden).GetValue(null);
+			return new Bitmap((Image)clipboard.GetType().GetField("image_source", hidden).GetValue(clipboard));
 		}
 
 		public void Reset(string images)
