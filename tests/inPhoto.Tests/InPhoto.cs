@@ -4,6 +4,9 @@ using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
 using System.Reflection;
 using System.Windows.Forms;
 using Mars.Common;
@@ -12,6 +15,7 @@ using Mars.inPhoto.Core;
 using Mars.inPhoto.Core.Messaging;
 using Mars.inPhoto.Core.Profiles;
 using Mars.inPhoto.Core.Properties;
+using Mars.inPhoto.Core.UI;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -113,6 +117,39 @@ namespace Mars.inPhoto.Tests
 			var clipboard = typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUIX11").GetField("Clipboard", hidden).GetValue(null);
 			return new Bitmap((Image)clipboard.GetType().GetField("image_source", hidden).GetValue(clipboard));
 		}
+
+		/// <summary>
+		/// Once the live view shows, runs the script on another thread, as a user acting on the window would,
+		/// then closes the window; what the script returns, or its failure, is in <see cref="Result"/>.
+		/// </summary>
+		public void Drive(Func<Form, object> script)
+		{
+			var timer = new System.Windows.Forms.Timer { Interval = 100 };
+			timer.Tick += (sender, e) =>
+			{
+				var window = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x is PreviewWindow);
+				if (window == null)
+					return;
+				timer.Dispose();
+				Task.Run(() =>
+				{
+					Thread.Sleep(1000);
+					try
+					{
+						Result = script(window);
+					}
+					catch (Exception ex)
+					{
+						Result = ex.ToString();
+					}
+					if (!window.IsDisposed)
+						window.Invoke(new Action(window.Close));
+				});
+			};
+			timer.Start();
+		}
+
+		public object Result { get; private set; }
 
 		public void Reset(string images)
 		{
