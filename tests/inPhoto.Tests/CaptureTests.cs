@@ -18,15 +18,12 @@ namespace Mars.inPhoto.Tests
 		[Fact]
 		public void StartLogsRunsTheLicenceCheckAndEnds()
 		{
-			string home = Environment.GetEnvironmentVariable("HOME");
-			string log = Path.Combine(home, ".local/share/inPhoto/inPhoto.log");
-			long logLength = File.Exists(log) ? new FileInfo(log).Length : 0;
-
-			string output = InPhoto.RunProcess(out int exitCode);
+			string output = null;
+			int exitCode = -1;
+			string logged = InPhoto.Logged(() => output = InPhoto.RunProcess(out exitCode));
 
 			Assert.Equal(0, exitCode);
 			Assert.Contains("Application copy is unregistered.", output);
-			string logged = File.ReadAllText(log).Substring((int)logLength);
 			Assert.Contains("INFO Started", logged);
 			Assert.Contains("Localizations found: English", logged);
 		}

@@ -15,7 +15,6 @@ using Mars.inPhoto.Core;
 using Mars.inPhoto.Core.Messaging;
 using Mars.inPhoto.Core.Profiles;
 using Mars.inPhoto.Core.Properties;
-using Mars.inPhoto.Core.UI;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -69,6 +68,15 @@ namespace Mars.inPhoto.Tests
 			Directory.Delete(Folder, true);
 		}
 
+		/// <summary>What inPhoto logs while the action runs.</summary>
+		public static string Logged(Action action)
+		{
+			string log = Path.Combine(Environment.GetEnvironmentVariable("HOME"), ".local/share/inPhoto/inPhoto.log");
+			long length = File.Exists(log) ? new FileInfo(log).Length : 0;
+			action();
+			return File.ReadAllText(log).Substring((int)length);
+		}
+
 		public static string RunProcess(out int exitCode, params string[] args)
 		{
 			var start = new ProcessStartInfo("mono", "\"" + exe + "\" " + string.Join(" ", args))
@@ -119,15 +127,15 @@ namespace Mars.inPhoto.Tests
 		}
 
 		/// <summary>
-		/// Once the live view shows, runs the script on another thread, as a user acting on the window would,
-		/// then closes the window; what the script returns, or its failure, is in <see cref="Result"/>.
+		/// Once the live view (or the form of that name) shows, runs the script on another thread, as a user acting
+		/// on the window would, then closes the window; what the script returns, or its failure, is in <see cref="Result"/>.
 		/// </summary>
-		public void Drive(Func<Form, object> script)
+		public void Drive(Func<Form, object> script, string form = "PreviewWindow")
 		{
 			var timer = new System.Windows.Forms.Timer { Interval = 100 };
 			timer.Tick += (sender, e) =>
 			{
-				var window = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x is PreviewWindow);
+				var window = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Name == form);
 				if (window == null)
 					return;
 				timer.Dispose();
@@ -142,8 +150,14 @@ namespace Mars.inPhoto.Tests
 					{
 						Result = ex.ToString();
 					}
-					if (!window.IsDisposed)
+					try
+					{
 						window.Invoke(new Action(window.Close));
+					}
+					catch (InvalidOperationException)
+					{
+						// The script closed it.
+					}
 				});
 			};
 			timer.Start();

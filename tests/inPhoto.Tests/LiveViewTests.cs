@@ -107,9 +107,24 @@ namespace Mars.inPhoto.Tests
 		{
 			On(window, () =>
 			{
-				Field<ToolStripMenuItem>(window, item).PerformClick();
+				Field<ToolStripItem>(window, item).PerformClick();
 				return 0;
 			});
+		}
+
+		/// <summary>Clicks an item that opens a modal form, and returns that form once it shows.</summary>
+		internal static Form Open(Form window, string item, string form)
+		{
+			window.BeginInvoke(new Action(() => Field<ToolStripItem>(window, item).PerformClick()));
+			return Shown(form);
+		}
+
+		internal static Form Shown(string form)
+		{
+			Form shown = null;
+			SpinWait.SpinUntil(() => (shown = Application.OpenForms.Cast<Form>().FirstOrDefault(x => (x.Name == form || x.GetType().Name == form) && x.Visible)) != null, 5000);
+			Thread.Sleep(500);
+			return shown;
 		}
 	}
 }

@@ -49,7 +49,7 @@ namespace Mars.inPhoto.Core.Options
         public string ErrorText => string.Empty;
 
         public string ApplyAfterRestartText => 
-            ((Languages.Language)listLanguages.SelectedItem).Id != Properties.Settings.Default.Language
+            ((Languages.Language)listLanguages.SelectedItem).Id != Languages.SelectedLanguage.Id
             ? Resources.Options_LanguageSelected
             : string.Empty;
 

@@ -1,0 +1,165 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using Mars.Common.Options;
+using Xunit;
+using static Mars.inPhoto.Tests.LiveViewTests;
+
+namespace Mars.inPhoto.Tests
+{
+	public class OptionsTests
+	{
+		[Fact]
+		public void OkSavesCancelSavesNothingAndResetAsksFirst()
+		{
+			using var inPhoto = new InPhoto(Color.Navy);
+			inPhoto.Remote.Drive(window =>
+			{
+				var options = Open(window, "miOptions", "OptionsForm");
+				var file = Page(options, "FileOptionsPage");
+				var tabs = On(options, () => string.Join(",", Field<TabControl>(options, "tabControl").TabPages.Cast<TabPage>().Select(x => x.Text)));
+				On(options, () =>
+				{
+					Field<TextBox>(file, "txtPrefix").Text = "renamed";
+					Field<ComboBox>(file, "cbFormat").SelectedIndex = 3;
+					return Press(options, "btnOK");
+				});
+
+				options = Open(window, "miOptions", "OptionsForm");
+				file = Page(options, "FileOptionsPage");
+				On(options, () => Field<TextBox>(file, "txtPrefix").Text = "cancelled");
+				Answer(options, "btnReset", DialogResult.OK);
+				var reset = On(options, () => Field<TextBox>(file, "txtPrefix").Text);
+				On(options, () => Press(options, "btnCancel"));
+
+				Click(window, "miCaptureToFile");
+				SpinWait.SpinUntil(() => window.IsDisposed, 5000);
+				return tabs + "|" + reset;
+			});
+
+			inPhoto.Run("-window", "normal");
+
+			Assert.Equal("General,File,Processing,Language|Image", inPhoto.Remote.Result);
+			Assert.Equal("renamed", inPhoto.Remote.Get("ImagePrefix"));
+			Assert.True(File.Exists(Path.Combine(inPhoto.Images, "renamed0001.png")));
+		}
+
+		[Fact]
+		public void InvalidPrefixIsRefusedAndACaptureAsksForTheFilePageUntilFixedOrCancelled()
+		{
+			using var inPhoto = new InPhoto(Color.Navy);
+			inPhoto.Remote.Drive(window =>
+			{
+				var options = Open(window, "miOptions", "OptionsForm");
+				On(options, () => Field<TextBox>(Page(options, "FileOptionsPage"), "txtPrefix").Text = "a/b");
+				return Closed(options, Answer(options, "btnOK", DialogResult.OK));
+			});
+			inPhoto.Run("-window", "normal");
+			Assert.Contains("\"a/b\" holds characters that a file name cannot hold", (string)inPhoto.Remote.Result);
+			Assert.Equal("Image", inPhoto.Remote.Get("ImagePrefix"));
+
+			inPhoto.Remote.Set("ImagePrefix", "a/b");
+			inPhoto.Remote.Drive(options => On(options, () => Field<List<IOptionPage>>(options, "pages").Count + Press(options, "btnCancel")), "OptionsForm");
+			inPhoto.Run();
+			Assert.Equal(1, inPhoto.Remote.Result);
+			Assert.False(Directory.Exists(inPhoto.Images));
+
+			inPhoto.Remote.Drive(options => On(options, () =>
+			{
+				Field<TextBox>(Page(options, "FileOptionsPage"), "txtPrefix").Text = "fixed";
+				return Press(options, "btnOK");
+			}), "OptionsForm");
+			inPhoto.Run();
+			Assert.True(File.Exists(Path.Combine(inPhoto.Images, "fixed0001.jpg")));
+		}
+
+		[Fact]
+		public void LanguagePageListsTheLanguagesAndNotesThatAChangeAppliesAfterARestart()
+		{
+			string german = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "de");
+			Directory.CreateDirectory(german);
+			File.WriteAllText(Path.Combine(german, "inPhoto.resources.dll"), "");
+			try
+			{
+				using var inPhoto = new InPhoto(Color.Navy);
+				inPhoto.Remote.Drive(window =>
+				{
+					var options = Open(window, "miOptions", "OptionsForm");
+					var list = Field<ListBox>(Page(options, "LanguageOptionsPage"), "listLanguages");
+					var listed = On(options, () => string.Join(",", list.Items.Cast<object>()) + ":" + list.SelectedItem);
+					On(options, () => list.SelectedIndex = 1);
+					return Closed(options, listed + "|" + Answer(options, "btnOK", DialogResult.OK));
+				});
+
+				inPhoto.Run("-window", "normal");
+
+				Assert.Equal("English,Deutsch:English|The language changes when the program starts again.", inPhoto.Remote.Result);
+				Assert.Equal("de", inPhoto.Remote.Get("Language"));
+			}
+			finally
+			{
+				Directory.Delete(german, true);
+			}
+		}
+
+		[Fact]
+		public void ProcessingPageTurnsOnTheImageProcessingAndTheFaceFrame()
+		{
+			using var inPhoto = new InPhoto(Color.Navy);
+			inPhoto.Remote.Drive(window =>
+			{
+				var options = Open(window, "miOptions", "OptionsForm");
+				var page = Page(options, "ProcessingOptionsPage");
+				On(options, () =>
+				{
+					Field<CheckBox>(page, "cbEnableImageProcessing").Checked = true;
+					Field<CheckBox>(page, "cbEnableFaceDetection").Checked = true;
+					return Press(options, "btnOK");
+				});
+				Thread.Sleep(1000);
+				var faceFrame = On(window, () => Field<Bitmap>(window, "frame").GetPixel(20, 22));
+				Click(window, "miCaptureToFile");
+				SpinWait.SpinUntil(() => window.IsDisposed, 5000);
+				return faceFrame.ToArgb() == Color.Yellow.ToArgb();
+			});
+			string logged = InPhoto.Logged(() => inPhoto.Run("-window", "normal"));
+
+			Assert.Equal(true, inPhoto.Remote.Result);
+			Assert.Contains("IDImageProcessing:", logged);
+		}
+
+		/// <summary>Waits until the form is closed: the live view can't close while a form of it still runs.</summary>
+		private static string Closed(Form form, string result)
+		{
+			SpinWait.SpinUntil(() => form.IsDisposed, 5000);
+			return result;
+		}
+
+		private static Control Page(Form options, string page)
+		{
+			return Field<List<IOptionPage>>(options, "pages").First(x => x.GetType().Name == page).Control;
+		}
+
+		private static int Press(Form form, string button)
+		{
+			Field<Button>(form, button).PerformClick();
+			return 0;
+		}
+
+		/// <summary>Presses a button that asks with a message box, answers it, and returns its text.</summary>
+		private static string Answer(Form form, string button, DialogResult answer)
+		{
+			form.BeginInvoke(new Action(() => Press(form, button)));
+			var message = Shown("MessageBoxForm");
+			return On(message, () =>
+			{
+				message.DialogResult = answer;
+				return Field<string>(message, "msgbox_text");
+			});
+		}
+	}
+}
