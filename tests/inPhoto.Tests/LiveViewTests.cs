@@ -115,7 +115,12 @@ namespace Mars.inPhoto.Tests
 		/// <summary>Clicks an item that opens a modal form, and returns that form once it shows.</summary>
 		internal static Form Open(Form window, string item, string form)
 		{
-			window.BeginInvoke(new Action(() => Field<ToolStripItem>(window, item).PerformClick()));
+			return Open(window, () => Field<ToolStripItem>(window, item), form);
+		}
+
+		internal static Form Open(Form window, Func<ToolStripItem> item, string form)
+		{
+			window.BeginInvoke(new Action(() => item().PerformClick()));
 			return Shown(form);
 		}
 
