@@ -165,6 +165,12 @@ namespace Mars.inPhoto.Tests
 
 		public object Result { get; private set; }
 
+		/// <summary>Runs a function (one that captures nothing) in inPhoto's domain.</summary>
+		public object Call(Func<object> function)
+		{
+			return function();
+		}
+
 		public void Reset(string images)
 		{
 			foreach (SettingsProperty property in Settings.Default.Properties)

@@ -7,6 +7,7 @@ using System.Threading;
 using System.Windows.Forms;
 using Mars.inPhoto.Core.Processors;
 using Xunit;
+using static Mars.inPhoto.Tests.Ui;
 
 namespace Mars.inPhoto.Tests
 {
@@ -91,45 +92,6 @@ namespace Mars.inPhoto.Tests
 			inPhoto.Run("-window", "normal");
 
 			Assert.Contains("inPhoto CLI is already running. Exiting.", (string)inPhoto.Remote.Result);
-		}
-
-		internal static T Field<T>(object owner, string name)
-		{
-			return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
-		}
-
-		internal static T On<T>(Form window, Func<T> action)
-		{
-			return (T)window.Invoke(action);
-		}
-
-		internal static void Click(Form window, string item)
-		{
-			On(window, () =>
-			{
-				Field<ToolStripItem>(window, item).PerformClick();
-				return 0;
-			});
-		}
-
-		/// <summary>Clicks an item that opens a modal form, and returns that form once it shows.</summary>
-		internal static Form Open(Form window, string item, string form)
-		{
-			return Open(window, () => Field<ToolStripItem>(window, item), form);
-		}
-
-		internal static Form Open(Form window, Func<ToolStripItem> item, string form)
-		{
-			window.BeginInvoke(new Action(() => item().PerformClick()));
-			return Shown(form);
-		}
-
-		internal static Form Shown(string form)
-		{
-			Form shown = null;
-			SpinWait.SpinUntil(() => (shown = Application.OpenForms.Cast<Form>().FirstOrDefault(x => (x.Name == form || x.GetType().Name == form) && x.Visible)) != null, 5000);
-			Thread.Sleep(500);
-			return shown;
 		}
 	}
 }

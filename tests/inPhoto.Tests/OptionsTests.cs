@@ -7,7 +7,7 @@ using System.Threading;
 using System.Windows.Forms;
 using Mars.Common.Options;
 using Xunit;
-using static Mars.inPhoto.Tests.LiveViewTests;
+using static Mars.inPhoto.Tests.Ui;
 
 namespace Mars.inPhoto.Tests
 {
@@ -130,36 +130,6 @@ namespace Mars.inPhoto.Tests
 
 			Assert.Equal(true, inPhoto.Remote.Result);
 			Assert.Contains("IDImageProcessing:", logged);
-		}
-
-		/// <summary>Waits until the form is closed: the live view can't close while a form of it still runs.</summary>
-		private static string Closed(Form form, string result)
-		{
-			SpinWait.SpinUntil(() => form.IsDisposed, 5000);
-			return result;
-		}
-
-		private static Control Page(Form options, string page)
-		{
-			return Field<List<IOptionPage>>(options, "pages").First(x => x.GetType().Name == page).Control;
-		}
-
-		private static int Press(Form form, string button)
-		{
-			Field<Button>(form, button).PerformClick();
-			return 0;
-		}
-
-		/// <summary>Presses a button that asks with a message box, answers it, and returns its text.</summary>
-		private static string Answer(Form form, string button, DialogResult answer)
-		{
-			form.BeginInvoke(new Action(() => Press(form, button)));
-			var message = Shown("MessageBoxForm");
-			return On(message, () =>
-			{
-				message.DialogResult = answer;
-				return Field<string>(message, "msgbox_text");
-			});
 		}
 	}
 }

@@ -5,7 +5,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Mars.inPhoto.Core.Profiles;
 using Xunit;
-using static Mars.inPhoto.Tests.LiveViewTests;
+using static Mars.inPhoto.Tests.Ui;
 
 namespace Mars.inPhoto.Tests
 {
@@ -32,19 +32,6 @@ namespace Mars.inPhoto.Tests
 
 			inPhoto.Run();
 			Assert.Equal("grid, cross", Lines(Path.Combine(inPhoto.Images, "Image0002.jpg")));
-		}
-
-		private static void Choose(Form window, string item, string kind, Color color, string button)
-		{
-			var dialog = Open(window, () => Field<ToolStripMenuItem>(window, "miOverlay").DropDownItems.Cast<ToolStripItem>().First(x => x.Text == item), "OverlayOptionsForm");
-			On(dialog, () =>
-			{
-				var list = Field<ListBox>(dialog, "itemList");
-				list.SelectedItem = list.Items.Cast<object>().First(x => x.ToString() == kind);
-				Field<Panel>(dialog, "panColor").BackColor = color;
-				Field<Button>(dialog, button).PerformClick();
-				return 0;
-			});
 		}
 
 		/// <summary>Whether the 3 x 3 grid's first line (red) and the cross's vertical line (green) are drawn.</summary>
