@@ -47,10 +47,8 @@ namespace ExifUtils.Exif
 
 	public enum ExifType : short
 	{
-		Byte = 1,
 		String = 2,
 		UInt16 = 3,
-		UInt32 = 4,
 		Rational = 5
 	}
 
@@ -58,8 +56,7 @@ namespace ExifUtils.Exif
 	{
 		public enum ExifTagResolutionUnit : ushort
 		{
-			INCHES = 2,
-			CENTIMETERS = 3
+			INCHES = 2
 		}
 
 		public enum ExifTagOrientation : ushort
@@ -99,8 +96,6 @@ namespace ExifUtils.Exif
 					return Encoding.ASCII.GetBytes(Value + "\0");
 				case ExifType.Rational:
 					return ((IRational)Value).ToBytes();
-				case ExifType.UInt32:
-					return BitConverter.GetBytes(Convert.ToUInt32(Value));
 				default:
 					return BitConverter.GetBytes(Convert.ToUInt16(Value));
 			}

@@ -16,8 +16,7 @@ namespace Mars.Common.Processing
 	public enum ImageProcessingOutcome
 	{
 		None,
-		Closed,
-		Cancelled
+		Closed
 	}
 
 	public enum ImageProcessorMode
