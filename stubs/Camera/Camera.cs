@@ -1,5 +1,5 @@
 // Stand-in for the camera device: one camera that raises about ten frames a second, each the picture
-// named by the environment variable INPHOTO_CAMERA_IMAGE, else a test pattern that changes per frame.
+// named by the environment variable INPHOTO_CAMERA_IMAGE (read when it starts), else a test pattern that changes per frame.
 using System;
 using System.Collections.ObjectModel;
 using System.Drawing;
@@ -45,6 +45,7 @@ namespace Mars.inPhoto.Stubs
 	{
 		private readonly ICameraInfo info;
 		private Timer timer;
+		private Bitmap picture;
 		private int frameNumber;
 		private bool paused;
 
@@ -74,6 +75,8 @@ namespace Mars.inPhoto.Stubs
 
 		public void Start()
 		{
+			string file = Environment.GetEnvironmentVariable("INPHOTO_CAMERA_IMAGE");
+			picture = string.IsNullOrEmpty(file) ? null : new Bitmap(file);
 			PlayingStarted(this, new PlayingStartedEventArgs());
 			timer = new Timer(_ => RaiseFrame(), null, 0, 100);
 		}
@@ -88,6 +91,7 @@ namespace Mars.inPhoto.Stubs
 				stopped.WaitOne();
 			}
 			timer = null;
+			picture?.Dispose();
 			PlayingFinished(this, new PlayingFinishedEventArgs());
 		}
 
@@ -116,11 +120,10 @@ namespace Mars.inPhoto.Stubs
 			}
 		}
 
-		private static Bitmap CreateFrame(int number)
+		private Bitmap CreateFrame(int number)
 		{
-			string file = Environment.GetEnvironmentVariable("INPHOTO_CAMERA_IMAGE");
-			if (!string.IsNullOrEmpty(file))
-				return new Bitmap(file);
+			if (picture != null)
+				return new Bitmap(picture);
 
 			var frame = new Bitmap(640, 480);
 			using (var g = Graphics.FromImage(frame))

@@ -31,9 +31,8 @@ namespace Mars.inPhoto.Core.Profiles
 		{
 			foreach (var setting in XElement.Load(FileOf(name)).Elements("setting"))
 			{
-				var property = Settings.Default.Properties[(string)setting.Attribute("name")];
-				Settings.Default[property.Name] =
-					TypeDescriptor.GetConverter(property.PropertyType).ConvertFromInvariantString(setting.Value);
+				var settingName = (string)setting.Attribute("name");
+				Settings.Default[settingName] = Settings.Default.Parse(settingName, setting.Value);
 			}
 			Settings.Default.Profile = name;
 			Settings.Default.Save();

@@ -20,8 +20,13 @@ namespace Mars.inPhoto.Core.Properties
 
 		public object DefaultOf(string name)
 		{
-			var property = Properties[name];
-			return TypeDescriptor.GetConverter(property.PropertyType).ConvertFromInvariantString((string)property.DefaultValue);
+			return Parse(name, (string)Properties[name].DefaultValue);
+		}
+
+		/// <summary>The value of the setting written as text, as the settings file and the profiles hold it.</summary>
+		public object Parse(string name, string text)
+		{
+			return TypeDescriptor.GetConverter(Properties[name].PropertyType).ConvertFromInvariantString(text);
 		}
 
 		[UserScopedSetting, DefaultSettingValue("False")]
