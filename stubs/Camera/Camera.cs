@@ -91,7 +91,12 @@ namespace Mars.inPhoto.Stubs
 				stopped.WaitOne();
 			}
 			timer = null;
-			picture?.Dispose();
+			// Mono's Timer.Dispose(WaitHandle) does not wait for a running callback: the lock does.
+			lock (this)
+			{
+				picture?.Dispose();
+				picture = null;
+			}
 			PlayingFinished(this, new PlayingFinishedEventArgs());
 		}
 
@@ -111,6 +116,8 @@ namespace Mars.inPhoto.Stubs
 				return;
 			try
 			{
+				if (timer == null)
+					return;
 				using (var frame = CreateFrame(frameNumber++))
 					NewFrame(this, new NewFrameEventArgs(frame));
 			}

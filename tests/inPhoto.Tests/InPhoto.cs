@@ -128,7 +128,8 @@ namespace Mars.inPhoto.Tests
 
 		/// <summary>
 		/// Once the live view (or the form of that name) shows, runs the script on another thread, as a user acting
-		/// on the window would, then closes the window; what the script returns, or its failure, is in <see cref="Result"/>.
+		/// on the window would, then closes what is still open, topmost first, until the window is closed; what the
+		/// script returns, or its failure, is in <see cref="Result"/>.
 		/// </summary>
 		public void Drive(Func<Form, object> script, string form = "PreviewWindow")
 		{
@@ -142,21 +143,26 @@ namespace Mars.inPhoto.Tests
 				Task.Run(() =>
 				{
 					Thread.Sleep(1000);
+					var run = Task.Run(() => script(window));
 					try
 					{
-						Result = script(window);
+						Result = run.Wait(30000) ? run.Result : "The script did not finish in 30 s.";
 					}
-					catch (Exception ex)
+					catch (AggregateException ex)
 					{
-						Result = ex.ToString();
+						Result = ex.InnerException.ToString();
 					}
-					try
+					for (int i = 0; i < 40 && !window.IsDisposed && window.Visible; i++)
 					{
-						window.Invoke(new Action(window.Close));
-					}
-					catch (InvalidOperationException)
-					{
-						// The script closed it.
+						try
+						{
+							window.BeginInvoke(new Action(() => Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Visible)?.Close()));
+						}
+						catch (InvalidOperationException)
+						{
+							// The script closed it.
+						}
+						SpinWait.SpinUntil(() => window.IsDisposed || !window.Visible, 500);
 					}
 				});
 			};

@@ -33,6 +33,7 @@ namespace Mars.inPhoto.Tests
 					Field<Button>(dialog, "btnOk").PerformClick();
 					return 0;
 				});
+				Closed(dialog, null);
 				var calibration = On(window, () => new MainMeasurementSettings().LoadCalibration());
 				var width = calibration.Format(calibration.PixelsToUnits(new Rectangle(0, 0, 400, 300), new SizeF(400, 0)).Width);
 				var check = On(window, () => string.Join(",", Item(window, "Set calibration").DropDownItems.Cast<ToolStripMenuItem>().Select(x => x.Text + (x.Checked ? "*" : ""))));

@@ -43,17 +43,33 @@ namespace Mars.inPhoto.Tests
 			return Shown(form);
 		}
 
+		/// <summary>Waits until the form has loaded and shown: Mono makes it visible before its Load.</summary>
 		internal static Form Shown(string form)
 		{
+			var raised = typeof(Form).GetField("shown_raised", BindingFlags.NonPublic | BindingFlags.Instance);
 			Form shown = null;
-			SpinWait.SpinUntil(() => (shown = Application.OpenForms.Cast<Form>().FirstOrDefault(x => (x.Name == form || x.GetType().Name == form) && x.Visible)) != null, 5000);
-			Thread.Sleep(500);
+			SpinWait.SpinUntil(() => (shown = Find(x => (x.Name == form || x.GetType().Name == form) && x.Visible && (bool)raised.GetValue(x))) != null, 5000);
 			return shown;
 		}
-		/// <summary>Waits until the form is closed: the live view can't close while a form of it still runs.</summary>
+
+		/// <summary>An open form, read from another thread while the forms' thread may open or close one.</summary>
+		private static Form Find(Func<Form, bool> match)
+		{
+			try
+			{
+				return Application.OpenForms.Cast<Form>().FirstOrDefault(match);
+			}
+			catch (InvalidOperationException)
+			{
+				return null;
+			}
+		}
+
+		/// <summary>Waits until the form is closed: what its closing does has run when its thread answers again.</summary>
 		internal static string Closed(Form form, string result)
 		{
-			SpinWait.SpinUntil(() => form.IsDisposed, 5000);
+			SpinWait.SpinUntil(() => form.IsDisposed || !form.Visible, 5000);
+			Find(x => x.Visible)?.Invoke(new Action(() => { }));
 			return result;
 		}
 
@@ -90,11 +106,11 @@ namespace Mars.inPhoto.Tests
 		{
 			form.BeginInvoke(new Action(() => Press(form, button)));
 			var message = Shown("MessageBoxForm");
-			return On(message, () =>
+			return Closed(message, On(message, () =>
 			{
 				message.DialogResult = answer;
 				return Field<string>(message, "msgbox_text");
-			});
+			}));
 		}
 		internal static void Choose(Form window, string item, string kind, Color color, string button)
 		{

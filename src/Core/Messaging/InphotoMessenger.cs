@@ -77,7 +77,7 @@ namespace Mars.inPhoto.Core.Messaging
 					}
 				}
 			}
-			catch (Exception ex) when (ex is SocketException || ex is IOException || ex is ObjectDisposedException)
+			catch (Exception ex) when (ex is SocketException || ex is IOException || ex is ObjectDisposedException || ex is InvalidOperationException)
 			{
 				Log.InfoFormat("Messenger stopped listening: {0}", ex.Message);
 			}
