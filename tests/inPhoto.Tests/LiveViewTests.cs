@@ -27,14 +27,21 @@ namespace Mars.inPhoto.Tests
 			inPhoto.Remote.Set("EnableFaceDetection", true);
 			inPhoto.Remote.Drive(window =>
 			{
-				Click(window, "miExposureControl");
+				var menu = On(window, () => Field<Control>(window, "pbPreview").ContextMenuStrip);
+				On(window, () =>
+				{
+					menu.Show(window, Point.Empty);
+					return 0;
+				});
+				var items = On(window, () => string.Join(",", menu.Items.Cast<ToolStripItem>().Where(x => x.Visible && x.Bounds.Height > 0).Select(x => x.Text)));
+				Click(window, ((ToolStripMenuItem)menu.Items[1]).DropDownItems.Cast<ToolStripItem>().Last());
 				Thread.Sleep(500);
 				return On(window, () =>
 				{
 					var preview = Field<Control>(window, "pbPreview");
 					var shown = new Bitmap(preview.Width, preview.Height);
 					preview.DrawToBitmap(shown, preview.ClientRectangle);
-					return new object[] { shown, Field<Rectangle>(window, "imageBounds"), preview.ContextMenuStrip.Items.Count };
+					return new object[] { shown, Field<Rectangle>(window, "imageBounds"), items };
 				});
 			});
 
@@ -50,7 +57,7 @@ namespace Mars.inPhoto.Tests
 			Assert.Equal(Color.Red.ToArgb(), At(200, 310).ToArgb());
 			Assert.NotEqual(Color.Blue.ToArgb(), At(120, 155).ToArgb());
 			Assert.Contains(Enumerable.Range(0, 12), x => At(19 + x / 2f, 22).G > 100);
-			Assert.Equal(4, result[2]);
+			Assert.Equal("Capture,Image,Overlay,Options...", result[2]);
 		}
 
 		[Fact]

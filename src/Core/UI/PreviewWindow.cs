@@ -102,8 +102,17 @@ namespace Mars.inPhoto.Core.UI
 		{
 			if (!compact)
 				return;
+			// Mono draws no items moved from a MenuStrip: new items share the submenus and forward the clicks.
 			var menu = new ContextMenuStrip();
-			menu.Items.AddRange(menuStrip.Items.Cast<ToolStripItem>().ToArray());
+			foreach (ToolStripMenuItem item in menuStrip.Items)
+			{
+				var copy = new ToolStripMenuItem(item.Text);
+				if (item.HasDropDownItems)
+					copy.DropDown = item.DropDown;
+				else
+					copy.Click += (s, e) => item.PerformClick();
+				menu.Items.Add(copy);
+			}
 			menuStrip.Visible = false;
 			pbPreview.ContextMenuStrip = menu;
 		}
