@@ -49,23 +49,34 @@ namespace Mars.inPhoto.Tests
 		}
 
 		[Fact]
-		public void InvalidPrefixIsRefusedAndACaptureAsksForTheFilePageUntilFixedOrCancelled()
+		public void InvalidEntryTurnsOkOffAndACaptureAsksForTheFilePageUntilFixedOrCancelled()
 		{
 			using var inPhoto = new InPhoto(Color.Navy);
 			inPhoto.Remote.Drive(window =>
 			{
 				var options = Open(window, "miOptions", "OptionsForm");
-				On(options, () => Field<TextBox>(Page(options, "FileOptionsPage"), "txtPrefix").Text = "a/b");
-				return Closed(options, Answer(options, "btnOK", DialogResult.OK));
+				var file = Page(options, "FileOptionsPage");
+				var ok = Field<Button>(options, "btnOK");
+				return Closed(options, On(options, () =>
+				{
+					Field<TextBox>(file, "txtPrefix").Text = "a/b";
+					bool prefix = ok.Enabled;
+					Field<TextBox>(file, "txtPrefix").Text = "valid";
+					bool valid = ok.Enabled;
+					Field<CheckBox>(Page(options, "ProcessingOptionsPage"), "cbEnableFaceDetection").Checked = true;
+					Press(options, "btnOK");
+					return string.Join(",", prefix, valid);
+				}));
 			});
 			inPhoto.Run("-window", "normal");
-			Assert.Contains("\"a/b\" holds characters that a file name cannot hold", (string)inPhoto.Remote.Result);
-			Assert.Equal("Image", inPhoto.Remote.Get("ImagePrefix"));
+			Assert.Equal("False,True", inPhoto.Remote.Result);
+			Assert.Equal("valid", inPhoto.Remote.Get("ImagePrefix"));
+			Assert.Equal(true, inPhoto.Remote.Get("EnableFaceDetection"));
 
 			inPhoto.Remote.Set("ImagePrefix", "a/b");
-			inPhoto.Remote.Drive(options => On(options, () => Field<List<IOptionPage>>(options, "pages").Count + Press(options, "btnCancel")), "OptionsForm");
+			inPhoto.Remote.Drive(options => On(options, () => Field<List<IOptionPage>>(options, "pages").Count + "," + Field<Button>(options, "btnOK").Enabled + Press(options, "btnCancel")), "OptionsForm");
 			inPhoto.Run();
-			Assert.Equal(1, inPhoto.Remote.Result);
+			Assert.Equal("1,False0", inPhoto.Remote.Result);
 			Assert.False(Directory.Exists(inPhoto.Images));
 
 			inPhoto.Remote.Drive(options => On(options, () =>

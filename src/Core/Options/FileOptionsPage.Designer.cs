@@ -71,6 +71,7 @@ namespace Mars.inPhoto.Core.Options
             txtFolder.Name = "txtFolder";
             txtFolder.Size = new System.Drawing.Size(360, 20);
             txtFolder.TabIndex = 2;
+            txtFolder.TextChanged += new System.EventHandler(EntryChanged);
             // 
             // lblPrefix
             // 
@@ -86,6 +87,7 @@ namespace Mars.inPhoto.Core.Options
             txtPrefix.Name = "txtPrefix";
             txtPrefix.Size = new System.Drawing.Size(120, 20);
             txtPrefix.TabIndex = 4;
+            txtPrefix.TextChanged += new System.EventHandler(EntryChanged);
             // 
             // cbUseCounter
             // 

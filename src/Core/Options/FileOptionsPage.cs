@@ -87,6 +87,11 @@ namespace Mars.inPhoto.Core.Options
 
         #endregion
 
+        private void EntryChanged(object sender, EventArgs e)
+        {
+            (FindForm() as OptionsForm)?.UpdateErrors();
+        }
+
         private void ShowValues(Func<string, object> value)
         {
             txtFolder.Text = (string)value("ImageFolder");
