@@ -100,6 +100,8 @@ namespace Mars.inPhoto.Tests
 	{
 		private StringWriter output = new StringWriter();
 		private InphotoMessenger messenger;
+		private Task driven = Task.CompletedTask;
+		private object result;
 
 		public string Output
 		{
@@ -133,6 +135,8 @@ namespace Mars.inPhoto.Tests
 		/// </summary>
 		public void Drive(Func<Form, object> script, string form = "PreviewWindow")
 		{
+			var done = new TaskCompletionSource<object>();
+			driven = done.Task;
 			var timer = new System.Windows.Forms.Timer { Interval = 100 };
 			timer.Tick += (sender, e) =>
 			{
@@ -146,11 +150,11 @@ namespace Mars.inPhoto.Tests
 					var run = Task.Run(() => script(window));
 					try
 					{
-						Result = run.Wait(30000) ? run.Result : "The script did not finish in 30 s.";
+						result = run.Wait(30000) ? run.Result : "The script did not finish in 30 s.";
 					}
 					catch (AggregateException ex)
 					{
-						Result = ex.InnerException.ToString();
+						result = ex.InnerException.ToString();
 					}
 					for (int i = 0; i < 40 && !window.IsDisposed && window.Visible; i++)
 					{
@@ -164,12 +168,17 @@ namespace Mars.inPhoto.Tests
 						}
 						SpinWait.SpinUntil(() => window.IsDisposed || !window.Visible, 500);
 					}
+					done.SetResult(null);
 				});
 			};
 			timer.Start();
 		}
 
-		public object Result { get; private set; }
+		/// <summary>What the last script gave, once it has ended: the program may end before its script does.</summary>
+		public object Result
+		{
+			get { return driven.Wait(60000) ? result : "The script did not end."; }
+		}
 
 		/// <summary>Runs a function (one that captures nothing) in inPhoto's domain.</summary>
 		public object Call(Func<object> function)
