@@ -44,7 +44,8 @@ namespace Mars.inPhoto.Stubs
 	public class Camera : ICamera
 	{
 		private readonly ICameraInfo info;
-		private Timer timer;
+		private readonly ManualResetEvent stopping = new ManualResetEvent(false);
+		private Thread thread;
 		private Bitmap picture;
 		private int frameNumber;
 		private bool paused;
@@ -66,7 +67,7 @@ namespace Mars.inPhoto.Stubs
 
 		public bool IsRunning
 		{
-			get { return timer != null; }
+			get { return thread != null; }
 		}
 
 		public event EventHandler<NewFrameEventArgs> NewFrame = delegate { };
@@ -78,25 +79,20 @@ namespace Mars.inPhoto.Stubs
 			string file = Environment.GetEnvironmentVariable("INPHOTO_CAMERA_IMAGE");
 			picture = string.IsNullOrEmpty(file) ? null : new Bitmap(file);
 			PlayingStarted(this, new PlayingStartedEventArgs());
-			timer = new Timer(_ => RaiseFrame(), null, 0, 100);
+			stopping.Reset();
+			thread = new Thread(RaiseFrames) { IsBackground = true, Name = "Camera" };
+			thread.Start();
 		}
 
+		/// <summary>Ends the frames and waits for the one being made, so that the picture is freed after it.</summary>
 		public void Stop()
 		{
-			if (timer == null)
+			if (thread == null)
 				return;
-			using (var stopped = new ManualResetEvent(false))
-			{
-				timer.Dispose(stopped);
-				stopped.WaitOne();
-			}
-			timer = null;
-			// Mono's Timer.Dispose(WaitHandle) does not wait for a running callback: the lock does.
-			lock (this)
-			{
-				picture?.Dispose();
-				picture = null;
-			}
+			stopping.Set();
+			thread.Join();
+			thread = null;
+			picture?.Dispose();
 			PlayingFinished(this, new PlayingFinishedEventArgs());
 		}
 
@@ -110,21 +106,20 @@ namespace Mars.inPhoto.Stubs
 			Stop();
 		}
 
-		private void RaiseFrame()
+		/// <summary>
+		/// A thread of its own, not a System.Threading.Timer: Mono's timer does not wait for a running callback
+		/// when disposed, and its scheduler thread can fail while an application domain unloads.
+		/// </summary>
+		private void RaiseFrames()
 		{
-			if (paused || !Monitor.TryEnter(this))
-				return;
-			try
+			do
 			{
-				if (timer == null)
-					return;
+				if (paused)
+					continue;
 				using (var frame = CreateFrame(frameNumber++))
 					NewFrame(this, new NewFrameEventArgs(frame));
 			}
-			finally
-			{
-				Monitor.Exit(this);
-			}
+			while (!stopping.WaitOne(100));
 		}
 
 		private Bitmap CreateFrame(int number)
