@@ -131,7 +131,9 @@ namespace Mars.inPhoto.Tests
 		/// <summary>
 		/// Once the live view (or the form of that name) shows, runs the script on another thread, as a user acting
 		/// on the window would, then closes what is still open, topmost first, until the window is closed; what the
-		/// script returns, or its failure, is in <see cref="Result"/>.
+		/// script returns, or its failure, is in <see cref="Result"/>. Mono runs invoked code inside a dialog's modal loop
+		/// until a message comes, even once the dialog has closed: the window is not closed there, as its quit message
+		/// would end that loop instead of the program's.
 		/// </summary>
 		public void Drive(Func<Form, object> script, string form = "PreviewWindow")
 		{
@@ -160,7 +162,12 @@ namespace Mars.inPhoto.Tests
 					{
 						try
 						{
-							window.BeginInvoke(new Action(() => Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Visible)?.Close()));
+							window.BeginInvoke(new Action(() =>
+							{
+								var top = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Visible);
+								if (top != window || new StackTrace().GetFrames().Count(x => x.GetMethod().Name == "RunLoop") == 1)
+									top?.Close();
+							}));
 						}
 						catch (InvalidOperationException)
 						{

@@ -65,10 +65,13 @@ namespace Mars.inPhoto.Tests
 			}
 		}
 
-		/// <summary>Waits until the form is closed: what its closing does has run when its thread answers again.</summary>
+		/// <summary>
+		/// Waits until the form is closed and its modal loop has ended (Mono runs invoked code inside that loop until
+		/// a message comes): what its closing does has run when its thread answers again.
+		/// </summary>
 		internal static string Closed(Form form, string result)
 		{
-			SpinWait.SpinUntil(() => form.IsDisposed || !form.Visible, 5000);
+			SpinWait.SpinUntil(() => form.IsDisposed || !form.Visible && !form.Modal, 5000);
 			Find(x => x.Visible)?.Invoke(new Action(() => { }));
 			return result;
 		}
@@ -123,6 +126,7 @@ namespace Mars.inPhoto.Tests
 				Field<Button>(dialog, button).PerformClick();
 				return 0;
 			});
+			Closed(dialog, null);
 		}
 
 		internal static ToolStripMenuItem Item(Form window, string text)
