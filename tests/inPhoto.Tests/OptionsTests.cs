@@ -28,6 +28,7 @@ namespace Mars.inPhoto.Tests
 					Field<ComboBox>(file, "cbFormat").SelectedIndex = 3;
 					return Press(options, "btnOK");
 				});
+				Closed(options, null);
 
 				options = Open(window, "miOptions", "OptionsForm");
 				file = Page(options, "FileOptionsPage");
@@ -35,6 +36,7 @@ namespace Mars.inPhoto.Tests
 				Answer(options, "btnReset", DialogResult.OK);
 				var reset = On(options, () => Field<TextBox>(file, "txtPrefix").Text);
 				On(options, () => Press(options, "btnCancel"));
+				Closed(options, null);
 
 				Click(window, "miCaptureToFile");
 				SpinWait.SpinUntil(() => window.IsDisposed, 5000);
@@ -131,6 +133,7 @@ namespace Mars.inPhoto.Tests
 					Field<CheckBox>(page, "cbEnableFaceDetection").Checked = true;
 					return Press(options, "btnOK");
 				});
+				Closed(options, null);
 				Thread.Sleep(1000);
 				var faceFrame = On(window, () => Field<Bitmap>(window, "frame").GetPixel(20, 22));
 				Click(window, "miCaptureToFile");
