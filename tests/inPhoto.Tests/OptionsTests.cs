@@ -6,6 +6,7 @@ using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using Mars.Common.Options;
+using Mars.inPhoto.Core.Options;
 using Xunit;
 using static Mars.inPhoto.Tests.Ui;
 
@@ -80,6 +81,22 @@ namespace Mars.inPhoto.Tests
 			inPhoto.Run();
 			Assert.Equal("1,False0", inPhoto.Remote.Result);
 			Assert.False(Directory.Exists(inPhoto.Images));
+
+			inPhoto.Remote.Drive(window =>
+			{
+				var service = On(window, () => Field<Func<IOptionsService>>(window, "optionsServiceFactory")());
+				string shown = null;
+				window.BeginInvoke(new Action(() => shown = service.Show() + "," + service.Show()));
+				var first = Shown("OptionsForm");
+				On(first, () => Press(first, "btnCancel"));
+				Closed(first, null);
+				var second = Shown("OptionsForm");
+				string warning = Answer(second, "btnOK", DialogResult.OK);
+				On(second, () => Press(second, "btnCancel"));
+				return Closed(second, warning) + "|" + shown;
+			});
+			inPhoto.Run("-window", "normal");
+			Assert.Equal("The name prefix \"a/b\" holds characters that a file name cannot hold.|False,False", inPhoto.Remote.Result);
 
 			inPhoto.Remote.Drive(options => On(options, () =>
 			{

@@ -10,6 +10,11 @@ namespace Mars.inPhoto.Core.Options
             {
                 components.Dispose();
             }
+            if (disposing)
+            {
+                // The pages belong to the options service, which may show them again.
+                pages.ForEach(x => x.Control.Parent = null);
+            }
             base.Dispose(disposing);
         }
 
@@ -54,7 +59,6 @@ namespace Mars.inPhoto.Core.Options
             // btnOK
             // 
             resources.ApplyResources(this.btnOK, "btnOK");
-            this.btnOK.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.btnOK.Name = "btnOK";
             this.btnOK.UseVisualStyleBackColor = true;
             this.btnOK.Click += new System.EventHandler(this.btnOK_Click);

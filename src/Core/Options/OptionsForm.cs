@@ -73,6 +73,7 @@ namespace Mars.inPhoto.Core.Options
                     MessageBox.Show(this, JoinStrings(notifications), AppInfo.ProductName,
                         MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
+                DialogResult = DialogResult.OK;
             }
         }
 
