@@ -24,11 +24,11 @@ namespace Mars.inPhoto.Core.Overlay
 
 			miNoneAnnotationTool = new MenuItemAdapter(
 				Resources.Main_NoneTool,
-				onClick: (e, a) => SelectNone());
+				onClick: (s, e) => SelectNone());
 			miLineAnnotationTool =
 				new MenuItemAdapter(
 					Resources.Main_LineTool,
-					onClick: (e, a) => SelectLine());
+					onClick: (s, e) => SelectLine());
 
 			miLiveViewTool = new MenuItemAdapter(Resources.Main_LiveViewTool);
 			miLiveViewTool.Items.Add(miNoneAnnotationTool);

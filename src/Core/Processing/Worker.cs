@@ -21,8 +21,7 @@ namespace Mars.inPhoto.Core.Processing
 		private readonly Func<IImageProcessorService> imageProcessorService;
 		private readonly object syncRoot = new object();
 
-		private readonly global::Mars.inPhoto.Core.Properties.Settings coreSettings =
-			global::Mars.inPhoto.Core.Properties.Settings.Default;
+		private readonly Settings coreSettings = Settings.Default;
 
 		private readonly ProcessorList processors = new ProcessorList();
 		private ProcessorContext previewContext;

@@ -15,7 +15,7 @@ namespace Mars.inPhoto.Core.Processors
         private readonly Pen yellowPen = new Pen(Brushes.Yellow, 1);
         private readonly Pen greenPen = new Pen(Brushes.Green, CropPenWidth);
         private readonly Pen redPen = new Pen(Brushes.Red, CropPenWidth);
-        private readonly Rectangle by20Rect = new Rectangle(20, 20, 4, 4);
+        private readonly Rectangle noFaceMark = new Rectangle(20, 20, 4, 4);
         private readonly Point zeroPoint = new Point(0, 0);
         public bool ShowFaceFrame { get; set; }
 
@@ -53,7 +53,7 @@ namespace Mars.inPhoto.Core.Processors
                     if (!result.IsFaceDetected)
                     {
                         g.DrawImage(image, zeroPoint);
-                        g.DrawRectangle(yellowPen, by20Rect);
+                        g.DrawRectangle(yellowPen, noFaceMark);
                         return;
                     }
                     Rectangle crop = result.Crop;

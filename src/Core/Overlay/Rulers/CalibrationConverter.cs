@@ -28,14 +28,14 @@ namespace Mars.inPhoto.Core.Overlay.Rulers
 
             if (type == typeof(Measure))
             {
-                var t = (MeasureType) dictionary["Type"];
+                var measureType = (MeasureType) dictionary["Type"];
                 var value = float.Parse(dictionary["Value"].ToString());
 
-                float? val = null;
-                if (t == MeasureType.VectorLength)
-                    val = float.Parse(dictionary["DisplayValue"].ToString());
+                float? displayValue = null;
+                if (measureType == MeasureType.VectorLength)
+                    displayValue = float.Parse(dictionary["DisplayValue"].ToString());
 
-                return new Measure(t, value, val);
+                return new Measure(measureType, value, displayValue);
             }
 
             if (type == typeof(ScaleGraduation))

@@ -17,13 +17,13 @@ namespace Mars.inPhoto.Core.Overlay.Rulers
                 dlg.ShowCalibration(calibration);
                 if (dlg.ShowDialog() == DialogResult.OK)
                 {
-                    return dlg.GetCalibration().ToMaybe();
+                    return dlg.GetGraduation().ToMaybe();
                 }
             }
             return Maybe<ScaleGraduation>.Nothing;
         }
 
-        ScaleGraduation GetCalibration()
+        ScaleGraduation GetGraduation()
         {
             var scale = (float)udScale.Value;
             var intermediate = (float)udIntermediate.Value;

@@ -5,7 +5,7 @@ using Mars.Common.Tools;
 
 namespace Mars.inPhoto.Core.Overlay.Rulers
 {
-    static class MeasurementSettingsExtenstions
+    static class MeasurementSettingsExtensions
     {
         public static Calibration LoadCalibration(this MeasurementSettings settings)
         {
@@ -30,20 +30,17 @@ namespace Mars.inPhoto.Core.Overlay.Rulers
 
             des.RegisterConverters(new[] { new CalibrationConverter() });
 
-            var s = calibrations
-                .Select(calibration => new {calibration, str = ser.Serialize(calibration)})
-                .Select(a => new {a, dict = des.Deserialize<Dictionary<string, object>>(a.str)})
-                .Select(a => a.dict);
-
-            settings.Calibrations = s.ToArray();
+            settings.Calibrations = calibrations
+                .Select(calibration => des.Deserialize<Dictionary<string, object>>(ser.Serialize(calibration)))
+                .ToArray();
             settings.Save();
         }
 
         public static void SetCalibration(this MeasurementSettings settings, Calibration calibration)
         {
             var cals = settings.LoadCalibrations();
-            var a = cals.FirstOrDefault(x => x.Name == calibration.Name);
-            settings.CalibrationIndex = cals.ToList().IndexOf(a);
+            var named = cals.FirstOrDefault(x => x.Name == calibration.Name);
+            settings.CalibrationIndex = cals.ToList().IndexOf(named);
             settings.Save();
         }
 

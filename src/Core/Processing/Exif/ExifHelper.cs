@@ -16,8 +16,8 @@ namespace Mars.inPhoto.Core.Processing.Exif
 		private static void SetResolution(Image image, int resolution, ExifTag tag)
 		{
 			var rational = new ExifUtils.Rational<int>(resolution, 1);
-			var xResolution = new ExifProperty(tag, rational) { Type = ExifType.Rational };
-			ExifWriter.AddExifData(image, xResolution);
+			var resolutionProperty = new ExifProperty(tag, rational) { Type = ExifType.Rational };
+			ExifWriter.AddExifData(image, resolutionProperty);
 		}
 
 		private static void SetResolutionUnit(Image image)
@@ -28,8 +28,8 @@ namespace Mars.inPhoto.Core.Processing.Exif
 
 		public static void SetSoftware(Image image)
 		{
-			var made = new ExifProperty(ExifTag.Software, "inPhoto") { Type = ExifType.String };
-			ExifWriter.AddExifData(image, made);
+			var software = new ExifProperty(ExifTag.Software, "inPhoto") { Type = ExifType.String };
+			ExifWriter.AddExifData(image, software);
 		}
 	}
 }
