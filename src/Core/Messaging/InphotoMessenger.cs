@@ -69,11 +69,20 @@ namespace Mars.inPhoto.Core.Messaging
 				while (true)
 				{
 					using (var client = tcpListener.AcceptTcpClient())
-					using (var stream = client.GetStream())
-					using (var reader = new StreamReader(stream))
-					using (var writer = new StreamWriter(stream) { AutoFlush = true })
 					{
-						writer.WriteLine(Answer(reader.ReadLine() ?? string.Empty));
+						try
+						{
+							using (var stream = client.GetStream())
+							using (var reader = new StreamReader(stream))
+							using (var writer = new StreamWriter(stream) { AutoFlush = true })
+							{
+								writer.WriteLine(Answer(reader.ReadLine() ?? string.Empty));
+							}
+						}
+						catch (Exception ex) when (ex is IOException || ex is InvalidOperationException)
+						{
+							Log.InfoFormat("Messenger lost a client: {0}", ex.Message);
+						}
 					}
 				}
 			}
