@@ -104,6 +104,10 @@ namespace Mars.inPhoto.Core.Processing
                 messaging.Error(Resources.ImageSizeLimitTooLow);
                 return Maybe<string>.Nothing;
             }
+            finally
+            {
+                tempFile.Dispose();
+            }
 
             var formatConverter = new ImageFormatConverter(destinationFormatInfo);
             return formatConverter.Convert(fileName).ToMaybe();
