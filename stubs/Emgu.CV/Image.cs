@@ -14,7 +14,7 @@ namespace Emgu.CV
 		byte[] Channels { get; }
 	}
 
-	public class Image<TColor, TDepth> where TColor : struct, IColor
+	public class Image<TColor, TDepth> : IDisposable where TColor : struct, IColor
 	{
 		private readonly int width;
 		private readonly int height;
@@ -83,6 +83,11 @@ namespace Emgu.CV
 				bitmap.UnlockBits(data);
 				return bitmap;
 			}
+		}
+
+		/// <summary>The pixels are managed arrays here, so there is no native buffer to free.</summary>
+		public void Dispose()
+		{
 		}
 
 		private Image<Gray, TDepth> Map(Func<int, byte> value)

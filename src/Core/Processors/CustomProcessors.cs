@@ -34,15 +34,18 @@ namespace Mars.inPhoto.Core.Processors
         {
             var image = context.Preview;
 
-            Image<Gray, byte> lightness = new Image<Hls, byte>(image)[1];
-            Image<Gray, byte> under = lightness.ThresholdBinaryInv(new Gray(minLightness - 1), new Gray(255));
-            Image<Gray, byte> over = lightness.ThresholdBinary(new Gray(maxLightness - 1), new Gray(255));
+            using (var hls = new Image<Hls, byte>(image))
+            using (Image<Gray, byte> lightness = hls[1])
+            using (Image<Gray, byte> under = lightness.ThresholdBinaryInv(new Gray(minLightness - 1), new Gray(255)))
+            using (Image<Gray, byte> over = lightness.ThresholdBinary(new Gray(maxLightness - 1), new Gray(255)))
+            {
+                Image<Bgr, byte> result = new Image<Bgr, byte>(image);
+                result.SetValue(new Bgr(underExpositionColor), under);
+                result.SetValue(new Bgr(overExpositionColor), over);
 
-            Image<Bgr, byte> result = new Image<Bgr, byte>(image);
-            result.SetValue(new Bgr(underExpositionColor), under);
-            result.SetValue(new Bgr(overExpositionColor), over);
-
-            context.Preview = result.Bitmap;
+                context.Preview = result.Bitmap;
+            }
+            image.Dispose();
         }
     }
 
