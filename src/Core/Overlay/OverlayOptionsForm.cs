@@ -45,18 +45,20 @@ namespace Mars.inPhoto.Core.Overlay
 
         public static Maybe<OverlayItem> ShowOptions(OverlayItem[] items, OverlayItem currentItem, string title)
         {
-            var dlg = new OverlayOptionsForm();
-            dlg.SetTitle(title);
-            dlg.SetItems(items.ToObjectArray());
-            dlg.SelectedItem = currentItem;
-            dlg.SelectedColor = currentItem.Color;
-            if (dlg.ShowDialog() != DialogResult.OK)
+            using (var dlg = new OverlayOptionsForm())
             {
-                return Maybe<OverlayItem>.Nothing;
+                dlg.SetTitle(title);
+                dlg.SetItems(items.ToObjectArray());
+                dlg.SelectedItem = currentItem;
+                dlg.SelectedColor = currentItem.Color;
+                if (dlg.ShowDialog() != DialogResult.OK)
+                {
+                    return Maybe<OverlayItem>.Nothing;
+                }
+                var item = (OverlayItem)dlg.SelectedItem;
+                item.Color = dlg.SelectedColor;
+                return item;
             }
-            var item = (OverlayItem)dlg.SelectedItem;
-            item.Color = dlg.SelectedColor;
-            return item;
         }
     }
 }

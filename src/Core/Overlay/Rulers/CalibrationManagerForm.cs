@@ -14,10 +14,12 @@ namespace Mars.inPhoto.Core.Overlay.Rulers
 
         public static void ShowOptions(Calibration[] calibrations, int current, Action<Calibration[]> save, Action<Calibration, int> setCurrent)
         {
-            var dlg = new CalibrationManagerForm { SaveCalibrations = save, SetCurrent = setCurrent };
-            dlg.SetItems(calibrations);
-            dlg.currentIndex = current;
-            dlg.ShowDialog();
+            using (var dlg = new CalibrationManagerForm { SaveCalibrations = save, SetCurrent = setCurrent })
+            {
+                dlg.SetItems(calibrations);
+                dlg.currentIndex = current;
+                dlg.ShowDialog();
+            }
         }
 
         public CalibrationManagerForm()
