@@ -95,8 +95,9 @@ namespace Mars.inPhoto.Core.Processors
             lock (SyncRoot)
             {
                 DetectFace(context);
-                if (result != null)
-                    context.FaceDetectionResult = result.Clone();
+                var current = result;
+                if (current != null)
+                    context.FaceDetectionResult = current.Clone();
             }
         }
 
